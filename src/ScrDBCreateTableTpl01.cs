@@ -1,21 +1,13 @@
 using System;
 using System.Linq;
 using PHIFunctionLibrary.Libs;
-using Infragistics;
-using Infragistics.Controls.Schedules;
-using System.Windows.Controls;
 using System.Windows;
-using Ink;
 using Graphics;
 using Graphics.Objects;
 using Graphics.Objects.ScriptObjects;
-using Graphics.Objects.Style;
 using Kernel;
-using Kernel.Drawing;
 using Kernel.Tag;
-using Kernel.Data;
 using Kernel.Logic;
-using Trending;
 
 namespace SmartView.CustomLogic
 {
