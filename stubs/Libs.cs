@@ -1,13 +1,25 @@
 // Stands in for the runtime's function library (database connections, output) and its language editor.
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 
 namespace PHIFunctionLibrary.Libs
 {
     public static class SVDBConnection
     {
+        /// <summary>
+        /// The settings of the database connections: connection name to SQLite connection string.
+        /// </summary>
+        private static Dictionary<string, string> Connections
+        {
+            get { return JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "DBConnections.json"))); }
+        }
+
         public static string[] GetDBConnections()
         {
-            throw new NotImplementedException();
+            return Connections.Keys.ToArray();
         }
 
         public static bool Update(string connection, string statement)
@@ -18,9 +30,12 @@ namespace PHIFunctionLibrary.Libs
 
     public static class SVApplications
     {
+        /// <summary>
+        /// Writes the text as a line on the runtime's output window: standard output.
+        /// </summary>
         public static void Output(string text)
         {
-            throw new NotImplementedException();
+            Console.WriteLine(text);
         }
     }
 }
@@ -29,9 +44,12 @@ namespace LanguageEditor
 {
     public static class LanguageRuntime
     {
+        /// <summary>
+        /// The text in the current language; the stand-in loads no translation and answers the text as given.
+        /// </summary>
         public static string GetValue(string text)
         {
-            throw new NotImplementedException();
+            return text;
         }
     }
 }
