@@ -18,6 +18,17 @@ namespace Example
             }
             var database = (ComboBox)document.getScriptGraphicObjectByName("CmbDB");
             Console.WriteLine("Databases: " + string.Join(", ", database.Items) + " (selected: " + database.SelectedText + ")");
+            // three lines a table: the database (empty keeps the selection), the table's name, its columns
+            string name;
+            while ((name = Console.ReadLine()) != null)
+            {
+                if (name != "")
+                    database.SelectedIndex = database.Items.IndexOf(name);
+                ((TextBox)document.getScriptGraphicObjectByName("TextBox1")).Text = Console.ReadLine() ?? "";
+                ((TextBox)document.getScriptGraphicObjectByName("TextBox2")).Text = Console.ReadLine() ?? "";
+                document.Raise("Button5", "MouseUp");
+            }
+            document.Close();
         }
     }
 }

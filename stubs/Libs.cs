@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using Microsoft.Data.Sqlite;
 
 namespace PHIFunctionLibrary.Libs
 {
@@ -22,9 +23,29 @@ namespace PHIFunctionLibrary.Libs
             return Connections.Keys.ToArray();
         }
 
+        /// <summary>
+        /// Runs the statement on the named connection; on an error writes its message on the output and returns false.
+        /// </summary>
         public static bool Update(string connection, string statement)
         {
-            throw new NotImplementedException();
+            try
+            {
+                using (var db = new SqliteConnection(Connections[connection]))
+                {
+                    db.Open();
+                    using (SqliteCommand command = db.CreateCommand())
+                    {
+                        command.CommandText = statement;
+                        command.ExecuteNonQuery();
+                    }
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                SVApplications.Output(e.Message);
+                return false;
+            }
         }
     }
 
