@@ -24,8 +24,8 @@ namespace Example
             {
                 if (name != "")
                     database.SelectedIndex = database.Items.IndexOf(name);
-                ((TextBox)document.getScriptGraphicObjectByName("TextBox1")).Text = Console.ReadLine() ?? "";
-                ((TextBox)document.getScriptGraphicObjectByName("TextBox2")).Text = Console.ReadLine() ?? "";
+                document.Objects["TextBox1"].Text = Console.ReadLine() ?? "";
+                document.Objects["TextBox2"].Text = Console.ReadLine() ?? "";
                 document.Raise("Button5", "MouseUp");
             }
             document.Close();
