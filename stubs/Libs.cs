@@ -13,10 +13,8 @@ namespace PHIFunctionLibrary.Libs
         /// <summary>
         /// The settings of the database connections: connection name to SQLite connection string.
         /// </summary>
-        private static Dictionary<string, string> Connections
-        {
-            get { return JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "DBConnections.json"))); }
-        }
+        private static readonly Dictionary<string, string> Connections =
+            JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "DBConnections.json")));
 
         public static string[] GetDBConnections()
         {
